@@ -21,7 +21,7 @@ namespace WebTest
             User user = new User
             {
                 UserName = userName,
-                Password = password,
+                Password = BCrypt.Net.BCrypt.HashPassword(password),
                 Question = Request.Form["Question"],
                 Answer = Request.Form["Answer"],
                 Email = email,

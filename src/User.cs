@@ -58,12 +58,12 @@ namespace WebTest
 
         public void Add()
         {
-            allUsers.Add(this);
             using (Transaction ts = new Transaction())
             {
                 ts.Insert(this);
                 ts.SubmitChanges();
             }
+            allUsers.Add(this);
         }
 
         public void Update()
@@ -77,12 +77,12 @@ namespace WebTest
 
         public void Delete()
         {
-            allUsers.Remove(this);
             using (Transaction ts = new Transaction())
             {
                 ts.Delete(this);
                 ts.SubmitChanges();
             }
+            allUsers.RemoveAll(u => u.ID == id);
         }
 
         public static User Get(int id)

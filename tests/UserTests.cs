@@ -8,7 +8,7 @@ namespace WebTest.Tests
         [Fact]
         public void GetUpdateAndDeleteWorkOnTheStoredUser()
         {
-            AppDomain.CurrentDomain.SetData("DataDirectory", AppDomain.CurrentDomain.BaseDirectory + "/../../../../src/App_Data/");
+            AppDomain.CurrentDomain.SetData("DataDirectory", "../../../../src/App_Data/");
             User.GetAll();
             User user = new User { UserName = "carol", Password = "old" };
             user.Add();
