@@ -15,16 +15,13 @@ namespace WebTest
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            string userName = Request.Form["UserName"];
-            string password = Request.Form["Password"];
-            string email = Request.Form["Email"];
             User user = new User
             {
-                UserName = userName,
-                Password = BCrypt.Net.BCrypt.HashPassword(password),
+                UserName = Request.Form["UserName"],
+                Password = BCrypt.Net.BCrypt.HashPassword(Request.Form["Password"]),
                 Question = Request.Form["Question"],
                 Answer = Request.Form["Answer"],
-                Email = email,
+                Email = Request.Form["Email"],
             };
             user.Add();
 
